@@ -1,0 +1,4 @@
+namespace CYRAREL.SELNOVIA.Core.Repository.Tests
+{
+    public record MenuName(string Name);
+}

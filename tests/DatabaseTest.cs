@@ -6,7 +6,7 @@ namespace CYRAREL.SELNOVIA.Core.Repository.Tests
 {
     /// <summary>
     /// Joins the library as a back end does: configuration from environment variables, a MySQL
-    /// connection and a UnitOfWork over it. Rows get names of their own test's so tests stay apart.
+    /// connection and a UnitOfWork over it. Each test names its rows with a name of its own.
     /// </summary>
     public abstract class DatabaseTest : IDisposable
     {

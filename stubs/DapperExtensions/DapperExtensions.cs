@@ -9,6 +9,13 @@ namespace DapperExtensions
 {
     public static class DapperExtensions
     {
+        private static readonly Dictionary<ExpressionType, string> _operators = new Dictionary<ExpressionType, string>
+        {
+            { ExpressionType.Equal, "=" }, { ExpressionType.NotEqual, "<>" },
+            { ExpressionType.LessThan, "<" }, { ExpressionType.LessThanOrEqual, "<=" },
+            { ExpressionType.GreaterThan, ">" }, { ExpressionType.GreaterThanOrEqual, ">=" }
+        };
+
         /// <summary>
         /// Inserts every property but Id, then sets the generated key on Id and returns it.
         /// </summary>
@@ -77,13 +84,7 @@ namespace DapperExtensions
                 var join = expression.NodeType == ExpressionType.AndAlso ? " AND " : " OR ";
                 return "(" + Where(binary.Left, parameters) + join + Where(binary.Right, parameters) + ")";
             }
-            var operators = new Dictionary<ExpressionType, string>
-            {
-                { ExpressionType.Equal, "=" }, { ExpressionType.NotEqual, "<>" },
-                { ExpressionType.LessThan, "<" }, { ExpressionType.LessThanOrEqual, "<=" },
-                { ExpressionType.GreaterThan, ">" }, { ExpressionType.GreaterThanOrEqual, ">=" }
-            };
-            if (!operators.TryGetValue(expression.NodeType, out var op))
+            if (!_operators.TryGetValue(expression.NodeType, out var op))
             {
                 throw new NotSupportedException("Not supported in a predicate: " + expression);
             }

@@ -43,6 +43,7 @@ namespace CYRAREL.SELNOVIA.Core.Repository.Tests
             var transaction = _unitOfWork.Begin();
             var name = new Repository<string>(_connection).Get($"SELECT Name FROM Menus WHERE Id = {menus[0].Id}", transaction);
             Assert.Equal(_name + "a", name);
+            Assert.Equal(_name + "b", repository.Get($"SELECT * FROM Menus WHERE Id = {menus[1].Id}", transaction).Name);
             _unitOfWork.Rollback();
         }
 

@@ -37,7 +37,9 @@ namespace CYRAREL.SELNOVIA.Core.Repository.Tests
             _unitOfWork.Rollback();
             Assert.Null(_unitOfWork.MenuRepository.Get(rolledBack));
             var committed = _unitOfWork.MenuRepository.Add(new Menus { Name = _name }, _unitOfWork.Begin());
+            Assert.Single(_unitOfWork.GetCustomList<MenuName>($"SELECT Name FROM Menus WHERE Name = '{_name}'"));
             _unitOfWork.Commit();
+            Assert.Single(_unitOfWork.GetCustomList<MenuName>($"SELECT Name FROM Menus WHERE Name = '{_name}'"));
             Assert.Equal(_name, _unitOfWork.MenuRepository.Get(committed).Name);
         }
     }

@@ -91,14 +91,14 @@ namespace CYRAREL.SELNOVIA.Core.Repository.Repositories
         }
 
         /// <summary>
-        /// Unlike the other sql overload, this reads only the first column of the first row and
-        /// converts it to T, so the query must return one value of that type.
+        /// Like the other sql overload, returns the first row mapped to T, or default when the
+        /// query yields no rows, but runs the query inside the given transaction.
         /// </summary>
         public T Get(string sql, IDbTransaction transaction)
         {
             // Blocking on .Result wraps any database error in an AggregateException instead of
             // throwing it directly.
-            return _connection.ExecuteScalarAsync<T>(sql, null, transaction).Result;
+            return _connection.QueryFirstOrDefaultAsync<T>(sql, null, transaction).Result;
         }
 
         public T Get(int id, IDbTransaction transaction)

@@ -71,7 +71,7 @@ namespace CYRAREL.SELNOVIA.Core.Repository.Repositories
         /// </summary>
         public IEnumerable<T> GetCustomList<T>(string sql) where T : class
         {
-            return new Repository<T>(_connection).GetAll(new CommandDefinition(sql));
+            return new Repository<T>(_connection).GetAll(new CommandDefinition(sql, null, _transaction));
         }
         public IEnumerable<T> GetCustomList<T>(CommandDefinition cd) where T : class
         {

@@ -46,8 +46,7 @@ namespace CYRAREL.SELNOVIA.Core.Repository.Providers
         }
         public IDbTransaction BeginTransaction(IsolationLevel il)
         {
-            // Passes an empty second argument alongside the isolation level.
-            return _connection.BeginTransaction(il, "");
+            return _connection.BeginTransaction(il);
         }
         public void ChangeDatabase(string databaseName)
         {
